@@ -70,6 +70,7 @@ namespace PELVADOR
         public bool LoadDoc(string filePath)
         {
             int result = frm.pelvador.WebOpenLocalFile(filePath);
+            IsClosePdf = false;
             // A nonzero result from the viewer means the file opened.
             return result != 0;
         }
@@ -82,8 +83,8 @@ namespace PELVADOR
         }
 
         /// <summary>
-        /// Static, so it is shared by every CA instance and never reset here. After one successful
-        /// save, every later Save on any instance only checks that the file exists.
+        /// Static, so it is shared by every CA instance; LoadDoc clears it. After a successful save,
+        /// a later Save before the next LoadDoc only checks that the file exists.
         /// </summary>
         static bool IsClosePdf = false;
 
