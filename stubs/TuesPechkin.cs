@@ -10,8 +10,6 @@ namespace TuesPechkin
 {
     public enum Unit
     {
-        Inches,
-        Millimeters,
         Centimeters
     }
 
