@@ -8,6 +8,9 @@ namespace ALROREN.Html2PdfHandler
 {
     public class Html2PdfHandler : ALROREN.IPdfHandler.IPdfHandler
     {
+        // The native toolset can be initialized only once per process, so one converter is kept.
+        static IConverter converter;
+
         public string Id
         {
             get { return "Html2Pdf"; }
@@ -82,7 +85,8 @@ namespace ALROREN.Html2PdfHandler
                     }
                 };
 
-                IConverter converter = new StandardConverter(new PdfToolset(new Win32EmbeddedDeployment(new TempFolderDeployment())));
+                if (converter == null)
+                    converter = new StandardConverter(new PdfToolset(new Win32EmbeddedDeployment(new TempFolderDeployment())));
 
                 var pdfBytes = converter.Convert(contentConfig);
 
