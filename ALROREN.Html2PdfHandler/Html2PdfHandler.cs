@@ -39,7 +39,7 @@ namespace ALROREN.Html2PdfHandler
 
                 if (data is Dictionary<string, string>)
                 {
-                    var dict = (data as Dictionary<string, string>);
+                    var dict = data as Dictionary<string, string>;
 
                     if (dict != null && dict.Count > 0)
                     {
@@ -109,9 +109,9 @@ namespace ALROREN.Html2PdfHandler
 
                 return true;
             }
-            catch (Exception e0)
+            catch (Exception e)
             {
-                ex = e0;
+                ex = e;
                 return false;
             }
         }
