@@ -30,16 +30,14 @@ namespace PELVADOR
         {
             get
             {
-                Image img = null;
-                System.Type type = MethodInfo.GetCurrentMethod().DeclaringType;
+                Type type = MethodInfo.GetCurrentMethod().DeclaringType;
                 // The bitmap must be embedded under the namespace-prefixed name, for example
                 // "PELVADOR.ca.bmp".
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(string.Format("{0}.{1}", type.Namespace, "ca.bmp"));
                 using (stream)
                 {
-                    img = Image.FromStream(stream);
+                    return Image.FromStream(stream);
                 }
-                return img;
             }
         }
 
@@ -77,9 +75,7 @@ namespace PELVADOR
 
         public int GetSealCount()
         {
-            int result = frm.pelvador.SignatureCount();
-
-            return result;
+            return frm.pelvador.SignatureCount();
         }
 
         /// <summary>
@@ -96,16 +92,15 @@ namespace PELVADOR
             }
             else
             {
-                int rs = frm.pelvador.WebSaveLocalFile(nFilePath);
-                bool a = rs != 0;
-                if (a)
+                bool saved = frm.pelvador.WebSaveLocalFile(nFilePath) != 0;
+                if (saved)
                 {
                     // The document is closed right after a good save, so the viewer holds no
                     // document afterwards.
                     frm.pelvador.WebClose();
                     IsClosePdf = true;
                 }
-                return a;
+                return saved;
             }
         }
 
